@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class HeliFiringRockets : MonoBehaviour {
+
+	public GameObject rocket;
+	public GameObject firePoint;
+	public float fireRate = 3;
+	public float rocketForce = 2500;
+	public float rocketLife = 4;
+	float nextFire;
+
+	// HeliInstantiate enables this while the helicopter hovers facing the player.
+	void Update () {
+		if(PlayerRotation.isPause || Time.time < nextFire)
+			return;
+		nextFire = Time.time + fireRate;
+		// The clone is named "Rocket(Clone)", the name RocketCollision looks for.
+		GameObject firedRocket = (GameObject)Instantiate(rocket, firePoint.transform.position, transform.rotation);
+		firedRocket.rigidbody.AddForce(transform.forward * rocketForce);
+		Destroy(firedRocket, rocketLife);
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class OrbController : MonoBehaviour {
+
+	// Read by PlayerProperties each frame.
+	public static bool isFire;
+}
