@@ -152,11 +152,43 @@ public class PlayerRotation : MonoBehaviour
     public IEnumerator PauseClicked()
     {
         yield return new WaitForSeconds(0.5f);
+        isPause = true;
+        PauseBtn.SetActive(false);
+        PauseDialogue.SetActive(true);
     }
 
     public IEnumerator ResumeClicked()
     {
         yield return new WaitForSeconds(0.5f);
+        isPause = false;
+        PauseDialogue.SetActive(false);
+        PauseBtn.SetActive(true);
+    }
+
+    void Start()
+    {
+        loadResources();
+        // The fire button as drawn in OnGUI, in touch coordinates (origin bottom left).
+        rectFire = new Rect(Screen.width - Screen.height * 0.237f, Screen.height * 0.084f, Screen.height * 0.216f, Screen.height * 0.216f);
+        btnHealthX = (int)(Screen.height * 0.02f);
+        btnHealthY = (int)(Screen.height * 0.01f);
+        btnHealthWidth = (int)(Screen.height * 0.3f);
+        btnHealthHeight = (int)(Screen.height * 0.06f);
+    }
+
+    // A finger that moves outside the fire button turns the player, and the camera with it.
+    void Update()
+    {
+        if (isPause || SPlayerProperties.playerHealth <= 0)
+            return;
+        for (int i = 0; i < Input.touchCount; i++)
+        {
+            if (Input.GetTouch(i).phase == TouchPhase.Moved && !rectFire.Contains(Input.GetTouch(i).position))
+            {
+                touchDeltaPosition = Input.GetTouch(i).deltaPosition;
+                transform.eulerAngles = new Vector3(transform.eulerAngles.x - touchDeltaPosition.y * speed, transform.eulerAngles.y + touchDeltaPosition.x * speed, 0);
+            }
+        }
     }
 
     /// <summary>

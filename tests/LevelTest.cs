@@ -30,6 +30,7 @@ public abstract class LevelTest
     protected static GameObject Find(string name) => Host.Find(name);
     protected static T Script<T>(string name) where T : Component => Host.Find(name).GetComponent<T>();
     protected static PlayerProperties Player => Script<PlayerProperties>("First Person Controls");
+    protected static HeliInstantiate Waves => Script<HeliInstantiate>("HeliInstantiate");
     protected static PlayerRotation Gun => Script<PlayerRotation>("First Person Controls");
     protected static bool Drawn(string content) => Host.drawn.Any(d => d.content == content);
     protected static int Count(string line) => Host.log.Count(l => l == line);
@@ -51,9 +52,8 @@ public abstract class LevelTest
     protected static void Fire(float seconds) => Host.Touch(1200, 100, seconds);
 
     // Puts an object where the centre ray finds it, active.
-    protected static GameObject InSight(string name, float distance = 30)
+    protected static GameObject InSight(GameObject go, float distance = 30)
     {
-        GameObject go = Find(name);
         go.transform.position = Camera.main.transform.position + Camera.main.transform.forward * distance;
         go.SetActive(true);
         return go;
