@@ -47,8 +47,8 @@ public class HeliInstantiate : MonoBehaviour
     [System.NonSerialized]
     public static bool isRotateTowardsPlayer;
     /// <summary>
-    /// Static. It is set when any wave ends and blocks every wave from starting in Update. Nothing
-    /// in this class clears it, so the next wave waits until it is false again.
+    /// Static. It is set when any wave ends and blocks every wave from starting in Update. The
+    /// next-wave box's button in OnGUI clears it, so the next wave waits for that tap.
     /// </summary>
     [System.NonSerialized]
     public static bool isNextBox;
@@ -98,6 +98,25 @@ public class HeliInstantiate : MonoBehaviour
     {
         texBG = (Texture)Resources.Load("texBG", typeof(Texture));
         texNextLevel = (Texture)Resources.Load("texNextLevel", typeof(Texture));
+    }
+    /// <summary>
+    /// The next-wave box shown while isNextBox is set. Its button starts the next wave.
+    /// </summary>
+    public virtual void OnGUI()
+    {
+        if (!isNextBox)
+            return;
+        GUI.skin = mySkin;
+        PauseBtn.SetActive(false);
+        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texBG);
+        if (GUI.Button(new Rect(Screen.width * 0.5f - Screen.height * 0.2f, Screen.height * 0.4f, Screen.height * 0.4f, Screen.height * 0.2f), texNextLevel, mySkin.customStyles[0]))
+        {
+            Reset();
+            isWayPlus = true;
+            isNextBox = false;
+            PlayerRotation.isPause = false;
+            PauseBtn.SetActive(true);
+        }
     }
     /// <summary>
     /// Every wave routine is a coroutine started anew each frame. Its body runs up to the first

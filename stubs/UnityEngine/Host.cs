@@ -60,7 +60,8 @@ namespace UnityEngine
             Console.WriteLine(line);
         }
 
-        public static GameObject Find(string name) => objects.Find(o => o.name == name);
+        // An active object of that name first, else an inactive one.
+        public static GameObject Find(string name) => GameObject.Find(name) ?? objects.Find(o => o.name == name);
 
         public static void Run(float seconds)
         {
