@@ -7,8 +7,11 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts a new run of the start: fresh time, preferences and script statics, then a level.
-public abstract class LevelTest
+public abstract class LevelTest : IDisposable
 {
+    // A script's exception is logged by the host as Unity would; none is expected.
+    public void Dispose() => Assert.DoesNotContain(Host.log, l => l.StartsWith("[exception]"));
+
     static LevelTest() => Scenes.Register();
 
     protected LevelTest()
