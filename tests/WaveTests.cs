@@ -72,12 +72,13 @@ public class WaveTests : LevelTest
     public void AHelicopterRocketThatHitsThePlayerIsPutAway()
     {
         Load(1);
+        Waves.enabled = false;
         GameObject heli = InSight(Waves.wayPoint1[0], 20);
         heli.transform.rotation = Quaternion.LookRotation(Find("First Person Controls").transform.position - heli.transform.position);
-        Host.Frame();
+        Host.Run(2.02f);
         GameObject rocket = Find("Rocket(Clone)");
         Assert.True(rocket.activeSelf);
-        Host.Run(0.5f);
+        Host.Run(0.4f);
         Assert.False(rocket.activeSelf);
     }
 }
