@@ -223,6 +223,7 @@ public class PlayerRotation : MonoBehaviour
             HeyZabAdd_GameOver.SetActive(true);
             GameOverDialogue.SetActive(true);
             PauseBtn.SetActive(false);
+            EnemyFakeAI.playerDead = true;
             GUI.Label(new Rect(Screen.width * 0.32f, Screen.height * 0.25f, Screen.height * 0.5f, Screen.height * 0.2f), "Game Over", guiSkin.customStyles[2]);
             if (TransportChopper)
                 TransportChopper.SetActive(false);

@@ -12,6 +12,7 @@ public class EnemyTests : LevelTest
         Find("MiniTankBullet").SetActive(false);
         Find("Soldier2").SetActive(false);
         GameObject soldier = Find("Soldier1");
+        Assert.True(soldier.animation.IsPlaying("IDLE"));
         Host.Run(2.1f);
         Waves.enabled = false;
         Assert.Contains(Host.log, l => l.StartsWith("CurrentDest: Destination"));
@@ -25,7 +26,7 @@ public class EnemyTests : LevelTest
         Assert.Equal(health - 25 * 0.2f, Player.playerHealth, 2);
         Vector3 toPlayer = Find("First Person Controls").transform.position - soldier.transform.position;
         Assert.True(Vector3.Dot(soldier.transform.forward, new Vector3(toPlayer.x, 0, toPlayer.z).normalized) > 0.95f);
-        Waves.wayPoint1[0].SetActive(false);
+        Player.playerHealth = 0;
         Host.Frame();
         health = Player.playerHealth;
         Host.Run(0.5f);
