@@ -87,13 +87,12 @@ namespace UnityEngine
     {
         internal static List<Touch> touches = new List<Touch>();
         internal static KeyCode keyDown;
-        internal static Vector3 mouse;
-        internal static bool mouseButton;
         public static int touchCount => touches.Count;
         public static Touch GetTouch(int index) => touches[index];
         public static bool GetKeyDown(KeyCode key) => key != KeyCode.None && key == keyDown;
-        public static Vector3 mousePosition => mouse;
-        public static bool GetMouseButton(int button) => mouseButton;
+        // The device has no mouse.
+        public static Vector3 mousePosition => Vector3.zero;
+        public static bool GetMouseButton(int button) => false;
     }
 
     public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, Android = 11, WP8Player = 26 }
