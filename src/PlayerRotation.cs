@@ -183,9 +183,10 @@ public class PlayerRotation : MonoBehaviour
             return;
         for (int i = 0; i < Input.touchCount; i++)
         {
-            if (Input.GetTouch(i).phase == TouchPhase.Moved && !rectFire.Contains(Input.GetTouch(i).position))
+            Touch touch = Input.GetTouch(i);
+            if (touch.phase == TouchPhase.Moved && !rectFire.Contains(touch.position))
             {
-                touchDeltaPosition = Input.GetTouch(i).deltaPosition;
+                touchDeltaPosition = touch.deltaPosition;
                 transform.eulerAngles = new Vector3(transform.eulerAngles.x - touchDeltaPosition.y * speed, transform.eulerAngles.y + touchDeltaPosition.x * speed, 0);
             }
         }

@@ -120,9 +120,6 @@ public static class Scenes
         rotation.FireSound = Clip("FireSound");
         rotation.RLFireSound = Clip("RLFireSound");
         rotation.EmptyBurstSound = Clip("EmptyBurstSound");
-        rotation.ReloadSound = Clip("ReloadSound");
-        rotation.TTFireSound = Clip("TTFireSound");
-        rotation.woodSound = Clip("woodSound");
         rotation.metalSound = Clip("metalSound");
         rotation.metalHit = Clip("metalHit");
         rotation.Bomb = Clip("Bomb");
@@ -209,7 +206,6 @@ public static class Scenes
             ai.StaticAnimations = new[] { Anim(animation, "Fire_standing", 1, WrapMode.Once), Anim(animation, "Fire_squat", 1, WrapMode.Once) };
             ai.myFlash = flash;
             ai.SPlayerProperties = properties;
-            ai.speed = 4;
             IamDead death = soldier.AddComponent<IamDead>();
             death.deathAnim = Anim(animation, "Daying_on_belt", 1.5f, WrapMode.Once);
             death.navAgent = agent;

@@ -31,7 +31,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public Vector3 point;
-        public float distance;
     }
 
     public static class Physics
@@ -58,7 +57,6 @@ namespace UnityEngine
                 best = t;
                 hit.collider = c;
                 hit.point = origin + d * t;
-                hit.distance = t;
             }
             return hit.collider != null;
         }
@@ -109,7 +107,7 @@ namespace UnityEngine
     // A clip plays for its length unless its state loops.
     public class Animation : Behaviour
     {
-        Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
         public void AddClip(AnimationClip clip, string newName) => states[newName] = new AnimationState { name = newName, clip = clip };
         public AnimationState this[string name] => states.TryGetValue(name, out AnimationState s) ? s : null;
@@ -134,13 +132,6 @@ namespace UnityEngine
             return s != null && s.playing && (s.wrapMode == WrapMode.Loop || Time.time - s.start < s.clip.length - 1e-4f);
         }
         public bool isPlaying => states.Keys.Any(IsPlaying);
-
-        internal override Component Copy()
-        {
-            Animation a = (Animation)base.Copy();
-            a.states = states.ToDictionary(e => e.Key, e => new AnimationState { name = e.Value.name, clip = e.Value.clip, layer = e.Value.layer, wrapMode = e.Value.wrapMode });
-            return a;
-        }
     }
 
     public class AudioClip : Object { }

@@ -18,14 +18,14 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject source = (GameObject)original;
             GameObject copy = source.Copy(null);
             copy.name = source.name + "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.active = false;
             copy.SetActive(true);
-            return original is Component c ? copy.GetComponent(c.GetType()) : copy;
+            return copy;
         }
 
         public override string ToString() => $"{name} ({GetType().FullName})";
