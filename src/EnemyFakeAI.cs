@@ -8,9 +8,9 @@ public class EnemyFakeAI : MonoBehaviour {
 	public static bool playerDead;
 	public static bool waveComp;
 	/// <summary>
-	/// Static, so all enemies share one health value, and each enemy's Start resets it to 5.
+	/// Each enemy's own health, set to 5 in its Start.
 	/// </summary>
-	public static int myHealth;
+	public int myHealth;
 	public bool getInDestSelection;
 	public AnimationClip[] StaticAnimations;
 	public AnimationClip runAnim;

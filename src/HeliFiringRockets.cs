@@ -19,7 +19,6 @@ public class HeliFiringRockets : MonoBehaviour {
 		if(PlayerRotation.isPause || Time.time < nextFire)
 			return;
 		nextFire = Time.time + fireRate;
-		// The clone is named "Rocket(Clone)", the name RocketCollision looks for.
 		GameObject firedRocket = (GameObject)Instantiate(rocket, firePoint.transform.position, transform.rotation);
 		firedRocket.rigidbody.AddForce(transform.forward * rocketForce);
 		Destroy(firedRocket, rocketLife);

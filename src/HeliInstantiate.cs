@@ -142,8 +142,6 @@ public class HeliInstantiate : MonoBehaviour
             StartCoroutine(heliTwo());
         if (isWayPointClear1 && isWayPointClear2 && !isWayPointClear3 && !isNextBox)
             StartCoroutine(heliThree());
-        if (isWayPointClear1 && isWayPointClear2 && isWayPointClear3 && !isWayPointClear4 && !isNextBox)
-            StartCoroutine(heliCommanche());
         if (isWayPointClear1 && isWayPointClear2 && isWayPointClear3 && isWayPointCommancheClear && !isWayPointClear4 && !isNextBox)
             StartCoroutine(heliFour());
         if (isWayPointClear1 && isWayPointClear2 && isWayPointClear3 && isWayPointCommancheClear && isWayPointClear4 && !isWayPointClear5 && !isNextBox)
@@ -421,7 +419,7 @@ public class HeliInstantiate : MonoBehaviour
                 StartCoroutine(Shoot());
             }
         }
-        if (isWayPointClear1 && isWayPointClear2 && isWayPointClear3 && !isWayPointClear4)
+        if (isWayPointClear1 && isWayPointClear2 && isWayPointClear3 && isWayPointCommancheClear && !isWayPointClear4)
         {
             for (i = 0; i < wayPoint4.Length; i++)
             {

@@ -36,7 +36,7 @@ public class PlayerRotation : MonoBehaviour
     int DtimeReload;
     int countReload = 90;
     int counterRL = 2;
-    int DFireTime;
+    float DFireTime;
     [NonSerialized]
     public static int heliPower = 25;
     [NonSerialized]
@@ -244,13 +244,12 @@ public class PlayerRotation : MonoBehaviour
             }
 
             float currWidth;
-            // At full health (1000), the bar uses currentHealth / 100, and currentHealth is not
-            // updated in this branch. Otherwise currentHealth follows playerHealth on a 0 to 1000
-            // scale. For example, 500 health with btnHealthWidth 200 gives 500 / 1000 × 200 / 1.23
-            // ≈ 81.3 px.
+            // At full health (1000), the bar is full. Otherwise currentHealth follows playerHealth
+            // on a 0 to 1000 scale. For example, 500 health with btnHealthWidth 200 gives
+            // 500 / 1000 × 200 / 1.23 ≈ 81.3 px.
             if (SPlayerProperties.playerHealth == 1000)
             {
-                currWidth = ((currentHealth / 100) * btnHealthWidth) / 1.23f;
+                currWidth = ((SPlayerProperties.playerHealth / 1000) * btnHealthWidth) / 1.23f;
             }
             else
             {
@@ -335,12 +334,10 @@ public class PlayerRotation : MonoBehaviour
                         {
                             if (counterRL <= 0)
                             {
-                                // DFireTime is an int, so Time.time + 1 is truncated. If a rocket
-                                // is fired at 3.7 s, DFireTime becomes 4, and the next rocket is
-                                // allowed about 0.3 s later, not 1 s later.
+                                // The next rocket is allowed one second after this one.
                                 if (Time.time > DFireTime)
                                 {
-                                    DFireTime = (int)(Time.time + 1);
+                                    DFireTime = Time.time + 1;
                                     // "SoundOn" is stored as the string "True" or "False", and
                                     // only an exact "True" enables sound.
                                     if (PlayerPrefs.GetString("SoundOn") == "True")
@@ -351,7 +348,7 @@ public class PlayerRotation : MonoBehaviour
                             {
                                 if (Time.time > DFireTime)
                                 {
-                                    DFireTime = (int)(Time.time + 1);
+                                    DFireTime = Time.time + 1;
                                     StartCoroutine(CameraJerk());
                                 }
                             }
@@ -396,7 +393,7 @@ public class PlayerRotation : MonoBehaviour
                         {
                             if (Time.time > DFireTime)
                             {
-                                DFireTime = (int)(Time.time + 1);
+                                DFireTime = Time.time + 1;
                                 if (PlayerPrefs.GetString("SoundOn") == "True")
                                     AudioSource.PlayClipAtPoint(EmptyBurstSound, transform.position);
                             }
@@ -405,7 +402,7 @@ public class PlayerRotation : MonoBehaviour
                         {
                             if (Time.time > DFireTime)
                             {
-                                DFireTime = (int)(Time.time + 1);
+                                DFireTime = Time.time + 1;
                                 StartCoroutine(CameraJerk());
                             }
                         }
@@ -529,11 +526,12 @@ public class PlayerRotation : MonoBehaviour
     {
         Ray ray = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0));
 
-        // hit is a static field, shared with every other running checkHit and with the heliXXHit
-        // methods. After any yield below, hit holds whatever the most recent raycast stored, not
-        // necessarily this shot's result.
+        // This shot's own result, so a later shot's raycast cannot change it during a wait below.
+        // The static field hands it to the heliXXHit methods, which run before any wait.
+        RaycastHit hit;
         if (Physics.Raycast(ray, out hit))
         {
+            PlayerRotation.hit = hit;
             print(hit.collider.gameObject.name);
             // The gun branch uses two separate if chains. The first only spawns the spark effect
             // and sound for metal targets. The second, starting at "Container", applies effects
@@ -573,10 +571,9 @@ public class PlayerRotation : MonoBehaviour
                     GameObject effectblood = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
                     Destroy(effectblood, 1);
 
-                    // EnemyFakeAI.myHealth is read through the type, so it is a single static
-                    // counter, not a value held per soldier.
-                    EnemyFakeAI.myHealth--;
-                    if (EnemyFakeAI.myHealth <= 0)
+                    // myHealth is held per soldier, so only the soldier that was hit loses it.
+                    ((EnemyFakeAI)hit.collider.gameObject.GetComponent(typeof(EnemyFakeAI))).myHealth--;
+                    if (((EnemyFakeAI)hit.collider.gameObject.GetComponent(typeof(EnemyFakeAI))).myHealth <= 0)
                     {
                         // On death the soldier plays its death animation, stops navigating and
                         // loses its collider so later rays pass through it. The object is
@@ -708,7 +705,9 @@ public class PlayerRotation : MonoBehaviour
                    hit.collider.tag == "Heli55")
                 {
                     // Any HeliXX is destroyed by a single rocket, unlike the gun, which needs
-                    // gunheliPower hits.
+                    // gunheliPower hits. The collider is off during the wait, so a second rocket
+                    // passes through and cannot pay for the same kill.
+                    hit.collider.gameObject.collider.enabled = false;
                     yield return new WaitForSeconds(0.5f);
                     // Random.Range with int arguments excludes the upper bound, so this returns 0
                     // or 1 and each explosion prefab is picked about half the time.
@@ -1072,6 +1071,7 @@ public class PlayerRotation : MonoBehaviour
     /// </summary>
     public IEnumerator TChopperHit()
     {
+        RaycastHit hit = PlayerRotation.hit;
         transportChopperPower = transportChopperPower - 2;
         if (transportChopperPower < 50)
             hit.collider.gameObject.transform.Find("Fire1").gameObject.SetActive(true);
@@ -1136,6 +1136,7 @@ public class PlayerRotation : MonoBehaviour
         source.spread = 150;
         source.priority = 256;
         source.Play();
+        Destroy(go, clip.length);
     }
 
 }

@@ -38,19 +38,23 @@ public class EnemyTests : LevelTest
     }
 
     [Fact]
-    public void GunHitsOnAnySoldierCountAgainstTheirOneShared5Health()
+    public void GunHitsCountAgainstEachSoldiersOwn5Health()
     {
         Load(1);
-        InSight(Find("Soldier1"));
+        EnemyFakeAI first = InSight(Find("Soldier1")).GetComponent<EnemyFakeAI>();
         Fire(0.25f);
-        Assert.Equal(2, EnemyFakeAI.myHealth);
+        Assert.Equal(2, first.myHealth);
         Assert.NotNull(Find("BloodEffect(Clone)"));
+        first.transform.position += Vector3.up * 50;
         Host.Run(0.1f);
-        GameObject second = InSight(Find("Soldier2"), 20);
-        Fire(0.15f);
-        Assert.False(second.collider.enabled || second.GetComponent<NavMeshAgent>().enabled);
+        EnemyFakeAI second = InSight(Find("Soldier2"), 20).GetComponent<EnemyFakeAI>();
+        Fire(0.25f);
+        Assert.Equal(2, second.myHealth);
+        // The shots after the kill pass through the dying soldier into the sky during its wait.
+        Fire(0.7f);
+        Assert.False(second.collider.enabled || second.gameObject.GetComponent<NavMeshAgent>().enabled || second.enabled);
         Assert.True(second.animation.IsPlaying("Daying_on_belt"));
-        Assert.True(Find("Soldier1").collider.enabled);
+        Assert.True(first.enabled && first.collider.enabled);
         Assert.True(Drawn("\"Score :15\""));
         Host.Run(4);
         Assert.Null(Find("Soldier2"));

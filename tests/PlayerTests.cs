@@ -167,6 +167,9 @@ public class PlayerTests : LevelTest
         Player.playerHealth = 500;
         Host.Frame();
         Assert.Equal(500f / 1000 * 216 / 1.23f, Host.drawn.First(d => d.content == "clockFG").rect.width, 2);
+        Player.playerHealth = 1000;
+        Host.Frame();
+        Assert.Equal(216 / 1.23f, Host.drawn.First(d => d.content == "clockFG").rect.width, 2);
         Player.playerHealth = 0;
         Host.Frame();
         Assert.True(Find("GameOverDialogue").activeSelf && Find("HeyZabAdd_GameOver").activeSelf);

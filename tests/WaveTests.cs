@@ -54,12 +54,26 @@ public class WaveTests : LevelTest
     public void WavesComeInOrderWithTheGunshipBetweenThreeAndFourAndEndWhenAllAreDown()
     {
         Load(1);
+        Find("Soldier1").SetActive(false);
+        Find("Soldier2").SetActive(false);
+        Find("MiniTankBullet").SetActive(false);
         Host.Run(2.1f);
         GameObject[][] order = { Waves.wayPoint1, Waves.wayPoint2, Waves.wayPoint3, Waves.wayPointCommanche, Waves.wayPoint4, Waves.wayPoint5 };
         for (int w = 0; w < order.Length; w++)
         {
             Assert.All(order[w], h => Assert.True(h.activeSelf));
             for (int later = w + 1; later < order.Length; later++) Assert.All(order[later], h => Assert.False(h.activeSelf));
+            if (order[w] == Waves.wayPointCommanche)
+            {
+                // The gunship flies 15 a second and, hovering, is the only helicopter that shoots.
+                Vector3 from = order[w][0].transform.position;
+                Host.Run(1);
+                Assert.Equal(15, Vector3.Distance(from, order[w][0].transform.position), 1);
+                RunUntil(() => HeliInstantiate.isRotateTowardsPlayer, 10);
+                float health = Player.playerHealth;
+                Host.Run(1.5f);
+                Assert.InRange(health - Player.playerHealth, 0.4f, 0.4f * 30);
+            }
             for (int h = 0; h < order[w].Length - 1; h++) order[w][h].SetActive(false);
             Host.Run(1.1f);
             Assert.False(HeliInstantiate.isNextBox);
@@ -75,10 +89,14 @@ public class WaveTests : LevelTest
         Waves.enabled = false;
         GameObject heli = InSight(Waves.wayPoint1[0], 20);
         heli.transform.rotation = Quaternion.LookRotation(Find("First Person Controls").transform.position - heli.transform.position);
+        GameObject other = (GameObject)UnityEngine.Object.Instantiate(heli.GetComponent<HeliFiringRockets>().rocket, new Vector3(0, 200, 0), Quaternion.identity);
+        other.SetActive(false);
         Host.Run(2.02f);
         GameObject rocket = Find("Rocket(Clone)");
         Assert.True(rocket.activeSelf);
+        other.SetActive(true);
         Host.Run(0.4f);
         Assert.False(rocket.activeSelf);
+        Assert.True(other.activeSelf);
     }
 }

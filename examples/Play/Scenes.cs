@@ -127,7 +127,6 @@ public static class Scenes
         rotation.character = character;
         rotation.guiSkin = skin;
         rotation.SelWeapon = rotation.WEAPON_GUN;
-        rotation.currentHealth = 100;
         rotation.gunheliPower = new int[15];
         for (int i = 0; i < 15; i++) rotation.gunheliPower[i] = 10;
         rotation.transportChopperPower = 100;

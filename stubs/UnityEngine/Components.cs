@@ -134,7 +134,7 @@ namespace UnityEngine
         public bool isPlaying => states.Keys.Any(IsPlaying);
     }
 
-    public class AudioClip : Object { }
+    public class AudioClip : Object { public float length; }
 
     // A played clip is logged as "[sound] NAME"; nothing is heard.
     public class AudioSource : Behaviour
