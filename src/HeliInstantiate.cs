@@ -360,7 +360,7 @@ public class HeliInstantiate : MonoBehaviour
         }
     }
     /// <summary>
-    /// Turns every helicopter of the current wave (and the gunship until it is cleared) toward the
+    /// Turns every helicopter of the current wave (the gunship during its own wave) toward the
     /// player, enables its rockets and queues a shot.
     /// </summary>
     public virtual void RotateTowardsPlayer()
@@ -381,7 +381,7 @@ public class HeliInstantiate : MonoBehaviour
             // on a hit.
             StartCoroutine(Shoot());
         }
-        if (!isWayPointCommancheClear)
+        if (isWayPointClear1 && isWayPointClear2 && isWayPointClear3 && !isWayPointCommancheClear)
         {
             targetDir = Player.gameObject.transform.position - wayPointCommanche[0].transform.position;
             speed = 2 * Time.deltaTime;

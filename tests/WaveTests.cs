@@ -33,7 +33,9 @@ public class WaveTests : LevelTest
         Assert.True(heli.activeSelf);
         RunUntil(() => HeliInstantiate.isRotateTowardsPlayer, 5);
         Assert.Equal(Waves.HeliSpawn[1].transform.position, heli.transform.position);
-        Host.Run(0.3f);
+        // Only this helicopter shoots: a shot a frame, each landing a second later.
+        Host.Run(1.1f);
+        Assert.InRange(1000 - Player.playerHealth, 0.4f, 0.4f * 7);
         AimAt(heli.transform.position);
         Fire(1.3f);
         Assert.False(heli.activeSelf);
