@@ -249,7 +249,7 @@ public class PlayerRotation : MonoBehaviour
             // 500 / 1000 × 200 / 1.23 ≈ 81.3 px.
             if (SPlayerProperties.playerHealth == 1000)
             {
-                currWidth = ((SPlayerProperties.playerHealth / 1000) * btnHealthWidth) / 1.23f;
+                currWidth = btnHealthWidth / 1.23f;
             }
             else
             {

@@ -11,6 +11,15 @@ public class WaveTests : LevelTest
         Assert.True(done());
     }
 
+    // Level 1 with the soldiers and the mini-tank out, so only helicopters take health.
+    static void LoadWithoutGroundFire()
+    {
+        Load(1);
+        Find("Soldier1").SetActive(false);
+        Find("Soldier2").SetActive(false);
+        Find("MiniTankBullet").SetActive(false);
+    }
+
     static void NextWave()
     {
         Host.Run(1.1f);
@@ -22,10 +31,7 @@ public class WaveTests : LevelTest
     [Fact]
     public void WaveOneFliesInFacesThePlayerAndFiresAndItsBoxBringsWaveTwo()
     {
-        Load(1);
-        Find("Soldier1").SetActive(false);
-        Find("Soldier2").SetActive(false);
-        Find("MiniTankBullet").SetActive(false);
+        LoadWithoutGroundFire();
         GameObject heli = Waves.wayPoint1[0];
         Host.Run(1.9f);
         Assert.False(heli.activeSelf);
@@ -55,10 +61,7 @@ public class WaveTests : LevelTest
     [Fact]
     public void WavesComeInOrderWithTheGunshipBetweenThreeAndFourAndEndWhenAllAreDown()
     {
-        Load(1);
-        Find("Soldier1").SetActive(false);
-        Find("Soldier2").SetActive(false);
-        Find("MiniTankBullet").SetActive(false);
+        LoadWithoutGroundFire();
         Host.Run(2.1f);
         GameObject[][] order = { Waves.wayPoint1, Waves.wayPoint2, Waves.wayPoint3, Waves.wayPointCommanche, Waves.wayPoint4, Waves.wayPoint5 };
         for (int w = 0; w < order.Length; w++)
