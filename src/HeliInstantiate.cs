@@ -17,8 +17,8 @@ public class HeliInstantiate : MonoBehaviour
     /// Compared against Time.time, so the first spawn waits until two seconds after the game
     /// started.
     /// </summary>
-    int instantiateTime = (int) 2;
-    int NUMBER_OF_HELI_POSITION = (int) 7;
+    int instantiateTime = 2;
+    int NUMBER_OF_HELI_POSITION = 7;
     /// <summary>
     /// Held as a whole number of seconds, so the stop deadline loses its fractional part; see the
     /// move methods.
@@ -30,8 +30,8 @@ public class HeliInstantiate : MonoBehaviour
     /// Index of the HeliSpawn point the helicopter (or the first helicopter of a group) is flying
     /// to. Later helicopters in a group use randomNumber + 1, + 2 and so on.
     /// </summary>
-    int randomNumber = (int) 1;
-    int way = (int) 1;
+    int randomNumber = 1;
+    int way = 1;
     bool isHeliInstantiate;
     bool isHeliMove;
     bool isHeliStop;
@@ -56,7 +56,7 @@ public class HeliInstantiate : MonoBehaviour
     /// Lets the end-of-wave block run once. Each wave coroutine is started every frame, and without
     /// this guard every frame inside the one-second wait would enter that block again.
     /// </summary>
-    public bool isWayPlus = (bool) true;
+    public bool isWayPlus = true;
     /// <summary>
     /// Must have at least ten entries. Wave five reaches HeliSpawn[randomNumber + 4] with
     /// randomNumber up to 5, and the first leg of wave three can reach index 9.
@@ -86,8 +86,8 @@ public class HeliInstantiate : MonoBehaviour
     int countBullets;
     bool isMachineFire;
     float nextFire;
-    float fireRate = (float) 3;
-    float bulletSpeed = (float) 1;
+    float fireRate = 3;
+    float bulletSpeed = 1;
     public Transform bulletPosition;
     public Transform bullet;
     /// <summary>
@@ -173,12 +173,12 @@ public class HeliInstantiate : MonoBehaviour
     /// </summary>
     public virtual void Reset()
     {
-        HeliStopTime = (int) 0;
-        nextHeliTime = (int) 0;
-        instantiateTime = (int) 2;
-        isHeliInstantiate = (bool) false;
-        isHeliMove = (bool) false;
-        isHeliStop = (bool) false;
+        HeliStopTime = 0;
+        nextHeliTime = 0;
+        instantiateTime = 2;
+        isHeliInstantiate = false;
+        isHeliMove = false;
+        isHeliStop = false;
         randomNumber = 1;
         i = 0;
     }
@@ -389,7 +389,7 @@ public class HeliInstantiate : MonoBehaviour
             wayPointCommanche[0].transform.rotation = Quaternion.LookRotation(newDir);
             // A Unity Object converts to false when it is null or destroyed, so helicopters
             // without HeliFiringRockets are skipped.
-            if ((HeliFiringRockets) wayPointCommanche[0].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPointCommanche[0].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPointCommanche[0].GetComponent(typeof(HeliFiringRockets))).enabled = true;
             StartCoroutine(Shoot());
         }
@@ -401,7 +401,7 @@ public class HeliInstantiate : MonoBehaviour
                 speed = 2 * Time.deltaTime;
                 newDir = Vector3.RotateTowards(wayPoint2[i].transform.forward, targetDir, speed, 0);
                 wayPoint2[i].transform.rotation = Quaternion.LookRotation(newDir);
-                if ((HeliFiringRockets) wayPoint2[i].GetComponent(typeof(HeliFiringRockets)))
+                if (wayPoint2[i].GetComponent(typeof(HeliFiringRockets)))
                     ((HeliFiringRockets) wayPoint2[i].GetComponent(typeof(HeliFiringRockets))).enabled = true;
                 StartCoroutine(Shoot());
             }
@@ -414,7 +414,7 @@ public class HeliInstantiate : MonoBehaviour
                 speed = 2 * Time.deltaTime;
                 newDir = Vector3.RotateTowards(wayPoint3[i].transform.forward, targetDir, speed, 0);
                 wayPoint3[i].transform.rotation = Quaternion.LookRotation(newDir);
-                if ((HeliFiringRockets) wayPoint3[i].GetComponent(typeof(HeliFiringRockets)))
+                if (wayPoint3[i].GetComponent(typeof(HeliFiringRockets)))
                     ((HeliFiringRockets) wayPoint3[i].GetComponent(typeof(HeliFiringRockets))).enabled = true;
                 StartCoroutine(Shoot());
             }
@@ -427,7 +427,7 @@ public class HeliInstantiate : MonoBehaviour
                 speed = 2 * Time.deltaTime;
                 newDir = Vector3.RotateTowards(wayPoint4[i].transform.forward, targetDir, speed, 0);
                 wayPoint4[i].transform.rotation = Quaternion.LookRotation(newDir);
-                if ((HeliFiringRockets) wayPoint4[i].GetComponent(typeof(HeliFiringRockets)))
+                if (wayPoint4[i].GetComponent(typeof(HeliFiringRockets)))
                     ((HeliFiringRockets) wayPoint4[i].GetComponent(typeof(HeliFiringRockets))).enabled = true;
                 StartCoroutine(Shoot());
             }
@@ -440,7 +440,7 @@ public class HeliInstantiate : MonoBehaviour
                 speed = 2 * Time.deltaTime;
                 newDir = Vector3.RotateTowards(wayPoint5[i].transform.forward, targetDir, speed, 0);
                 wayPoint5[i].transform.rotation = Quaternion.LookRotation(newDir);
-                if ((HeliFiringRockets) wayPoint5[i].GetComponent(typeof(HeliFiringRockets)))
+                if (wayPoint5[i].GetComponent(typeof(HeliFiringRockets)))
                     ((HeliFiringRockets) wayPoint5[i].GetComponent(typeof(HeliFiringRockets))).enabled = true;
                 StartCoroutine(Shoot());
             }
@@ -458,7 +458,7 @@ public class HeliInstantiate : MonoBehaviour
             yield break;
         if (!isHeliStop)
         {
-            if ((HeliFiringRockets) wayPointCommanche[0].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPointCommanche[0].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPointCommanche[0].GetComponent(typeof(HeliFiringRockets))).enabled = false;
             isRotateTowardsPlayer = false;
             HeliMainWingSpin.isWait = false;
@@ -545,7 +545,7 @@ public class HeliInstantiate : MonoBehaviour
                 wayPoint2[i].transform.Find("Fire1").gameObject.SetActive(true);
         if (!isHeliStop)
         {
-            if ((HeliFiringRockets) wayPoint2[0].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPoint2[0].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPoint2[0].GetComponent(typeof(HeliFiringRockets))).enabled = false;
             isRotateTowardsPlayer = false;
             HeliMainWingSpin.isWait = false;
@@ -567,7 +567,7 @@ public class HeliInstantiate : MonoBehaviour
         }
         if (Time.time > HeliStopTime && isHeliStop)
         {
-            if ((HeliFiringRockets) wayPoint2[0].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPoint2[0].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPoint2[0].GetComponent(typeof(HeliFiringRockets))).enabled = false;
             isRotateTowardsPlayer = false;
             RotatetowardsTarget.rotateTowardPoint(HeliSpawn[randomNumber], wayPoint2[0]);
@@ -595,7 +595,7 @@ public class HeliInstantiate : MonoBehaviour
                 wayPoint3[i].transform.Find("Fire1").gameObject.SetActive(true);
         if (!isHeliStop)
         {
-            if ((HeliFiringRockets) wayPoint3[0].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPoint3[0].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPoint3[0].GetComponent(typeof(HeliFiringRockets))).enabled = false;
             isRotateTowardsPlayer = false;
             HeliMainWingSpin.isWait = false;
@@ -617,7 +617,7 @@ public class HeliInstantiate : MonoBehaviour
         }
         if (Time.time > HeliStopTime && isHeliStop)
         {
-            if ((HeliFiringRockets) wayPoint3[0].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPoint3[0].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPoint3[0].GetComponent(typeof(HeliFiringRockets))).enabled = false;
             isRotateTowardsPlayer = false;
             RotatetowardsTarget.rotateTowardPoint(HeliSpawn[randomNumber], wayPoint3[0]);
@@ -647,7 +647,7 @@ public class HeliInstantiate : MonoBehaviour
                 wayPoint4[i].transform.Find("Fire1").gameObject.SetActive(true);
         if (!isHeliStop)
         {
-            if ((HeliFiringRockets) wayPoint4[0].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPoint4[0].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPoint4[0].GetComponent(typeof(HeliFiringRockets))).enabled = false;
             isRotateTowardsPlayer = false;
             HeliMainWingSpin.isWait = false;
@@ -670,7 +670,7 @@ public class HeliInstantiate : MonoBehaviour
         }
         if (Time.time > HeliStopTime && isHeliStop)
         {
-            if ((HeliFiringRockets) wayPoint4[0].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPoint4[0].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPoint4[0].GetComponent(typeof(HeliFiringRockets))).enabled = false;
             isRotateTowardsPlayer = false;
             RotatetowardsTarget.rotateTowardPoint(HeliSpawn[randomNumber], wayPoint4[0]);
@@ -703,7 +703,7 @@ public class HeliInstantiate : MonoBehaviour
                 wayPoint5[i].transform.Find("Fire1").gameObject.SetActive(true);
         if (!isHeliStop)
         {
-            if ((HeliFiringRockets) wayPoint5[3].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPoint5[3].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPoint5[3].GetComponent(typeof(HeliFiringRockets))).enabled = false;
             isRotateTowardsPlayer = false;
             HeliMainWingSpin.isWait = false;
@@ -728,9 +728,9 @@ public class HeliInstantiate : MonoBehaviour
         }
         if (Time.time > HeliStopTime && isHeliStop)
         {
-            if ((HeliFiringRockets) wayPoint5[3].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPoint5[3].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPoint5[3].GetComponent(typeof(HeliFiringRockets))).enabled = false;
-            if ((HeliFiringRockets) wayPoint5[1].GetComponent(typeof(HeliFiringRockets)))
+            if (wayPoint5[1].GetComponent(typeof(HeliFiringRockets)))
                 ((HeliFiringRockets) wayPoint5[1].GetComponent(typeof(HeliFiringRockets))).enabled = false;
             isRotateTowardsPlayer = false;
             RotatetowardsTarget.rotateTowardPoint(HeliSpawn[randomNumber], wayPoint5[0]);
