@@ -78,11 +78,11 @@ public class menu : MonoBehaviour
     
     public menu()
     {
-        this.SW = (float)Screen.width;
-        this.SH = (float)Screen.height;
+        this.SW = Screen.width;
+        this.SH = Screen.height;
         // Bottom-left square whose side is 25.6% of screen height. For a 720 px tall screen the
         // side is 184.32 and y is 535.68.
-        this.rectTryMe = new Rect(0, ((float)Screen.height) - (((float)Screen.height) * 0.256f), ((float)Screen.height) * 0.256f, ((float)Screen.height) * 0.256f);
+        this.rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
         this.istexTryMe = true;
     }
     
@@ -95,7 +95,7 @@ public class menu : MonoBehaviour
         this.Invoke("callAds", 3f);
         // Normalises the stored choice. Only "False" stays off; any other value, including a key
         // that was never set, is saved as "True", so music defaults to on.
-        if ((PlayerPrefs.GetString("MusicOn") == "False"))
+        if (PlayerPrefs.GetString("MusicOn") == "False")
         {
             PlayerPrefs.SetString("MusicOn", "False");
             PlayerPrefs.Save();
@@ -106,7 +106,7 @@ public class menu : MonoBehaviour
             PlayerPrefs.Save();
         }
         // Same rule as MusicOn: anything but "False" becomes "True".
-        if ((PlayerPrefs.GetString("SoundOn") == "False"))
+        if (PlayerPrefs.GetString("SoundOn") == "False")
         {
             PlayerPrefs.SetString("SoundOn", "False");
             PlayerPrefs.Save();
@@ -136,11 +136,11 @@ public class menu : MonoBehaviour
             // A toggle, so a second Escape press closes the dialog again.
             menu.isQuit = !menu.isQuit;
         }
-        if ((PlayerPrefs.GetString("MusicOn") == "True"))
+        if (PlayerPrefs.GetString("MusicOn") == "True")
         {
             this.MenuAudio.gameObject.SetActive(true);
         }
-        if ((PlayerPrefs.GetString("MusicOn") == "False"))
+        if (PlayerPrefs.GetString("MusicOn") == "False")
         {
             this.MenuAudio.gameObject.SetActive(false);
         }
@@ -156,11 +156,11 @@ public class menu : MonoBehaviour
         GUI.skin = this.mySkin;
         if (!menu.isQuit)
         {
-            if ((PlayerPrefs.GetString("MusicOn") == "True"))
+            if (PlayerPrefs.GetString("MusicOn") == "True")
             {
                 // The icon shows the current state. A click saves the opposite value at once, so
                 // the choice survives the app being killed.
-                if (GUI.Button(new Rect(((float)Screen.width) - (((float)Screen.height) * 0.18f), ((float)Screen.height) * 0.7f, ((float)Screen.height) * 0.15f, ((float)Screen.height) * 0.196f), this.musicOnText, this.mySkin.customStyles[0]))
+                if (GUI.Button(new Rect(Screen.width - Screen.height * 0.18f, Screen.height * 0.7f, Screen.height * 0.15f, Screen.height * 0.196f), this.musicOnText, this.mySkin.customStyles[0]))
                 {
                     PlayerPrefs.SetString("MusicOn", "False");
                     PlayerPrefs.Save();
@@ -168,15 +168,15 @@ public class menu : MonoBehaviour
             }
             else
             {
-                if (GUI.Button(new Rect(((float)Screen.width) - (((float)Screen.height) * 0.18f), ((float)Screen.height) * 0.7f, ((float)Screen.height) * 0.15f, ((float)Screen.height) * 0.196f), this.musicOffText, this.mySkin.customStyles[0]))
+                if (GUI.Button(new Rect(Screen.width - Screen.height * 0.18f, Screen.height * 0.7f, Screen.height * 0.15f, Screen.height * 0.196f), this.musicOffText, this.mySkin.customStyles[0]))
                 {
                     PlayerPrefs.SetString("MusicOn", "True");
                     PlayerPrefs.Save();
                 }
             }
-            if ((PlayerPrefs.GetString("SoundOn") == "True"))
+            if (PlayerPrefs.GetString("SoundOn") == "True")
             {
-                if (GUI.Button(new Rect(((float)Screen.width) - (((float)Screen.height) * 0.38f), ((float)Screen.height) * 0.7f, ((float)Screen.height) * 0.15f, ((float)Screen.height) * 0.196f), this.texSoundOn, this.mySkin.customStyles[0]))
+                if (GUI.Button(new Rect(Screen.width - Screen.height * 0.38f, Screen.height * 0.7f, Screen.height * 0.15f, Screen.height * 0.196f), this.texSoundOn, this.mySkin.customStyles[0]))
                 {
                     PlayerPrefs.SetString("SoundOn", "False");
                     PlayerPrefs.Save();
@@ -184,39 +184,39 @@ public class menu : MonoBehaviour
             }
             else
             {
-                if (GUI.Button(new Rect(((float)Screen.width) - (((float)Screen.height) * 0.38f), ((float)Screen.height) * 0.7f, ((float)Screen.height) * 0.15f, ((float)Screen.height) * 0.196f), this.texSoundOff, this.mySkin.customStyles[0]))
+                if (GUI.Button(new Rect(Screen.width - Screen.height * 0.38f, Screen.height * 0.7f, Screen.height * 0.15f, Screen.height * 0.196f), this.texSoundOff, this.mySkin.customStyles[0]))
                 {
                     PlayerPrefs.SetString("SoundOn", "True");
                     PlayerPrefs.Save();
                 }
             }
-            if (GUI.Button(new Rect(((float)Screen.width) * 0.42f, ((float)Screen.height) * 0.4f, ((float)Screen.height) * 0.296f, ((float)Screen.height) * 0.182f), this.missionBtn, this.mySkin.customStyles[0]))
+            if (GUI.Button(new Rect(Screen.width * 0.42f, Screen.height * 0.4f, Screen.height * 0.296f, Screen.height * 0.182f), this.missionBtn, this.mySkin.customStyles[0]))
             {
                 this.StartCoroutine(this.Load());
                 // Scene index 1 in the build settings.
                 Application.LoadLevel(1);
             }
-            if (GUI.Button(new Rect(((float)Screen.height) * 0.035f, ((float)Screen.height) * 0.7f, ((float)Screen.height) * 0.15f, ((float)Screen.height) * 0.196f), this.texApp, this.mySkin.customStyles[0]))
+            if (GUI.Button(new Rect(Screen.height * 0.035f, Screen.height * 0.7f, Screen.height * 0.15f, Screen.height * 0.196f), this.texApp, this.mySkin.customStyles[0]))
             {
                 Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Publisher");
             }
-            if (GUI.Button(new Rect(((float)Screen.height) * 0.23f, ((float)Screen.height) * 0.7f, ((float)Screen.height) * 0.15f, ((float)Screen.height) * 0.196f), this.texShare, this.mySkin.customStyles[0]))
+            if (GUI.Button(new Rect(Screen.height * 0.23f, Screen.height * 0.7f, Screen.height * 0.15f, Screen.height * 0.196f), this.texShare, this.mySkin.customStyles[0]))
             {
             }
         }
         else
         {
             // Full-screen backdrop first, then the dialog panel, so the panel draws on top.
-            GUI.DrawTexture(new Rect(0, 0, ((float)Screen.width), ((float)Screen.height)), this.texBG);
-            GUI.DrawTexture(new Rect(((float)Screen.width) * 0.25f, ((float)Screen.height) * 0.3f, ((float)Screen.width) * 0.5f, ((float)Screen.height) * 0.421f), this.texQuit);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.texBG);
+            GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.3f, Screen.width * 0.5f, Screen.height * 0.421f), this.texQuit);
             // The two buttons have empty labels, so the yes and no look comes from texQuit beneath
             // them. Their rectangles must line up with that artwork. Both sit at 58% of screen
             // height, and the second is 33.5% of screen width to the right of the first.
-            if (GUI.Button(new Rect((((float)Screen.width) * 0.26f), (((float)Screen.height) * 0.3f) + (((float)Screen.height) * 0.28f), ((float)Screen.height) * 0.25f, ((float)Screen.height) * 0.13f), string.Empty, this.mySkin.customStyles[0]))
+            if (GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.3f + Screen.height * 0.28f, Screen.height * 0.25f, Screen.height * 0.13f), string.Empty, this.mySkin.customStyles[0]))
             {
                 Application.Quit();
             }
-            if (GUI.Button(new Rect(((((float)Screen.width) * 0.26f) + (((float)Screen.width) * 0.335f)), (((float)Screen.height) * 0.3f) + (((float)Screen.height) * 0.28f), ((float)Screen.height) * 0.25f, ((float)Screen.height) * 0.13f), string.Empty, this.mySkin.customStyles[0]))
+            if (GUI.Button(new Rect(Screen.width * 0.26f + Screen.width * 0.335f, Screen.height * 0.3f + Screen.height * 0.28f, Screen.height * 0.25f, Screen.height * 0.13f), string.Empty, this.mySkin.customStyles[0]))
             {
                 menu.isQuit = false;
             }

@@ -89,9 +89,9 @@ public class menu_new : MonoBehaviour
     
     public menu_new()
     {
-        this.SW = (float)Screen.width;
-        this.SH = (float)Screen.height;
-        this.rectTryMe = new Rect(0, ((float)Screen.height) - (((float)Screen.height) * 0.256f), ((float)Screen.height) * 0.256f, ((float)Screen.height) * 0.256f);
+        this.SW = Screen.width;
+        this.SH = Screen.height;
+        this.rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
         this.istexTryMe = true;
     }
     
@@ -100,7 +100,7 @@ public class menu_new : MonoBehaviour
         this.Invoke("callAds", 3f);
         // Anything but "False", including a missing key, is saved as "True", so both options
         // default to on.
-        if ((PlayerPrefs.GetString("MusicOn") == "False"))
+        if (PlayerPrefs.GetString("MusicOn") == "False")
         {
             PlayerPrefs.SetString("MusicOn", "False");
             PlayerPrefs.Save();
@@ -110,7 +110,7 @@ public class menu_new : MonoBehaviour
             PlayerPrefs.SetString("MusicOn", "True");
             PlayerPrefs.Save();
         }
-        if ((PlayerPrefs.GetString("SoundOn") == "False"))
+        if (PlayerPrefs.GetString("SoundOn") == "False")
         {
             PlayerPrefs.SetString("SoundOn", "False");
             PlayerPrefs.Save();
@@ -126,7 +126,7 @@ public class menu_new : MonoBehaviour
             menu_new.isMenuAds = false;
         }
         // Makes exactly one object of each on/off pair active, matching the stored choice.
-        if ((PlayerPrefs.GetString("SoundOn") == "True"))
+        if (PlayerPrefs.GetString("SoundOn") == "True")
         {
             this.soundOff.SetActive(false);
             this.soundOn.SetActive(true);
@@ -136,7 +136,7 @@ public class menu_new : MonoBehaviour
             this.soundOn.SetActive(false);
             this.soundOff.SetActive(true);
         }
-        if ((PlayerPrefs.GetString("MusicOn") == "True"))
+        if (PlayerPrefs.GetString("MusicOn") == "True")
         {
             this.musicOff.SetActive(false);
             this.musicOn.SetActive(true);
@@ -154,11 +154,11 @@ public class menu_new : MonoBehaviour
         {
             menu_new.isQuit = !menu_new.isQuit;
         }
-        if ((PlayerPrefs.GetString("MusicOn") == "True"))
+        if (PlayerPrefs.GetString("MusicOn") == "True")
         {
             this.MenuAudio.gameObject.SetActive(true);
         }
-        if ((PlayerPrefs.GetString("MusicOn") == "False"))
+        if (PlayerPrefs.GetString("MusicOn") == "False")
         {
             this.MenuAudio.gameObject.SetActive(false);
         }
@@ -188,11 +188,11 @@ public class menu_new : MonoBehaviour
         {
             return;
         }
-        if (GUI.Button(new Rect((((float)Screen.width) * 0.26f), (((float)Screen.height) * 0.3f) + (((float)Screen.height) * 0.28f), ((float)Screen.height) * 0.25f, ((float)Screen.height) * 0.13f), string.Empty, this.mySkin.customStyles[0]))
+        if (GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.3f + Screen.height * 0.28f, Screen.height * 0.25f, Screen.height * 0.13f), string.Empty, this.mySkin.customStyles[0]))
         {
             Application.Quit();
         }
-        if (GUI.Button(new Rect(((((float)Screen.width) * 0.26f) + (((float)Screen.width) * 0.335f)), (((float)Screen.height) * 0.3f) + (((float)Screen.height) * 0.28f), ((float)Screen.height) * 0.25f, ((float)Screen.height) * 0.13f), string.Empty, this.mySkin.customStyles[0]))
+        if (GUI.Button(new Rect(Screen.width * 0.26f + Screen.width * 0.335f, Screen.height * 0.3f + Screen.height * 0.28f, Screen.height * 0.25f, Screen.height * 0.13f), string.Empty, this.mySkin.customStyles[0]))
         {
             menu_new.isQuit = false;
         }
