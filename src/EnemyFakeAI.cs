@@ -31,11 +31,10 @@ public class EnemyFakeAI : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool isPause = true;
 		if(myHealth > 0){
 			
 			// While paused, the flash, animation and agent all stop.
-			if(PlayerRotation.isPause == isPause){
+			if(PlayerRotation.isPause){
 				
 				myFlash.SetActive(false);
 				animation.Stop();
