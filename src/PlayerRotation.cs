@@ -327,7 +327,7 @@ public class PlayerRotation : MonoBehaviour
                                 GameObject gunFlame2 = (GameObject)Instantiate(gunFireFlame, gunFireFlamePos2.transform.position, gunFireFlamePos.transform.rotation);
                                 Destroy(gunFlame, 0.1f);
                                 Destroy(gunFlame2, 0.1f);
-                                StartCoroutine(CameraJerk());
+                                StartCoroutine(FireWeapon());
                             }
                         }
                         if (SelWeapon == WEAPON_RL)
@@ -349,7 +349,7 @@ public class PlayerRotation : MonoBehaviour
                                 if (Time.time > DFireTime)
                                 {
                                     DFireTime = Time.time + 1;
-                                    StartCoroutine(CameraJerk());
+                                    StartCoroutine(FireWeapon());
                                 }
                             }
                         }
@@ -384,7 +384,7 @@ public class PlayerRotation : MonoBehaviour
                             GameObject gunFlame2 = (GameObject)Instantiate(gunFireFlame, gunFireFlamePos2.transform.position, gunFireFlamePos.transform.rotation);
                             Destroy(gunFlame, 0.1f);
                             Destroy(gunFlame2, 0.1f);
-                            StartCoroutine(CameraJerk());
+                            StartCoroutine(FireWeapon());
                         }
                     }
                     if (SelWeapon == WEAPON_RL)
@@ -403,7 +403,7 @@ public class PlayerRotation : MonoBehaviour
                             if (Time.time > DFireTime)
                             {
                                 DFireTime = Time.time + 1;
-                                StartCoroutine(CameraJerk());
+                                StartCoroutine(FireWeapon());
                             }
                         }
                     }
@@ -438,11 +438,10 @@ public class PlayerRotation : MonoBehaviour
     }
 
     /// <summary>
-    /// Despite the name, this performs the actual shot: it spawns projectiles, plays the sound,
-    /// starts the hit check, and lifts the character slightly as recoil (0.01 for the gun, 0.05 for
-    /// the rocket).
+    /// Fires the selected weapon: it spawns projectiles, plays the sound, starts the hit check, and
+    /// lifts the character slightly as recoil (0.01 for the gun, 0.05 for the rocket).
     /// </summary>
-    public IEnumerator CameraJerk()
+    public IEnumerator FireWeapon()
     {
         if (SelWeapon == WEAPON_GUN)
         {
